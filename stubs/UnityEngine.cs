@@ -35,7 +35,7 @@ namespace UnityEngine
 			this.name = name;
 		}
 
-		public T AddComponent<T> () where T : MonoBehaviour, new()
+		public T AddComponent<T> () where T : MonoBehaviour, new ()
 		{
 			T component = new T ();
 			component.gameObject = this;
