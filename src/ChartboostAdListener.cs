@@ -81,46 +81,46 @@ public class ChartboostAdListener : MonoBehaviour
     void OnReceiveAdMoreApps (string location)
     {
         if (debug)
-            Debug.Log (base.GetType ().ToString () + " - " + "OnReceiveAdMoreApps() Fired. Location: " + location);
+            Debug.Log (GetType ().ToString () + " - " + "OnReceiveAdMoreApps() Fired. Location: " + location);
     }
 
     void OnFailedToReceiveAdMoreApps (string location, string err)
     {
         if (debug) {
-            Debug.Log (base.GetType ().ToString () + " - " + "OnFailedToReceiveAdMoreApps() Fired. Location: " + location + ", Error: " + err);
+            Debug.Log (GetType ().ToString () + " - " + "OnFailedToReceiveAdMoreApps() Fired. Location: " + location + ", Error: " + err);
         }
     }
 
     void OnPresentScreenMoreApps (string location)
     {
         if (debug)
-            Debug.Log (base.GetType ().ToString () + " - " + "OnPresentScreenMoreApps() Fired. Location: " + location);
+            Debug.Log (GetType ().ToString () + " - " + "OnPresentScreenMoreApps() Fired. Location: " + location);
     }
 
     void OnDismissScreenMoreApps (string location)
     {
         if (debug)
-            Debug.Log (base.GetType ().ToString () + " - " + "OnDismissScreenMoreApps() Fired. Location: " + location);
+            Debug.Log (GetType ().ToString () + " - " + "OnDismissScreenMoreApps() Fired. Location: " + location);
     }
 
     // Interstitial Callbacks
     void OnReceiveAdInterstitial (string location)
     {
         if (debug)
-            Debug.Log (base.GetType ().ToString () + " - " + "OnReceiveAdInterstitial() Fired. Location: " + location);
+            Debug.Log (GetType ().ToString () + " - " + "OnReceiveAdInterstitial() Fired. Location: " + location);
     }
 
     void OnFailedToReceiveAdInterstitial (string location, string err)
     {
         if (debug) {
-            Debug.Log (base.GetType ().ToString () + " - " + "OnFailedToReceiveAdInterstitial() Fired. Location: " + location + ", Error: " + err);
+            Debug.Log (GetType ().ToString () + " - " + "OnFailedToReceiveAdInterstitial() Fired. Location: " + location + ", Error: " + err);
         }
     }
 
     void OnPresentScreenInterstitial (string location)
     {
         if (debug) {
-            Debug.Log (base.GetType ().ToString () + " - " + "OnPresentScreenInterstitial() Fired. Location: " + location);
+            Debug.Log (GetType ().ToString () + " - " + "OnPresentScreenInterstitial() Fired. Location: " + location);
         }
         // Setting 0 freezes scaled time and Time.deltaTime, but Update still runs. Anything driven
         // by unscaled time keeps going.
@@ -130,7 +130,7 @@ public class ChartboostAdListener : MonoBehaviour
     void OnDismissScreenInterstitial (string location)
     {
         if (debug) {
-            Debug.Log (base.GetType ().ToString () + " - " + "OnDismissScreenInterstitial() Fired. Location: " + location);
+            Debug.Log (GetType ().ToString () + " - " + "OnDismissScreenInterstitial() Fired. Location: " + location);
         }
         // Restores 1, not the value in use before the ad. A game running at 0.5 comes back at full
         // speed.
@@ -140,7 +140,7 @@ public class ChartboostAdListener : MonoBehaviour
     void OnAdMoreAppsClicked (string location)
     {
         if (debug) {
-            Debug.Log (base.GetType ().ToString () + " - " + "OnAdMoreAppsClicked() Fired. Location: " + location);
+            Debug.Log (GetType ().ToString () + " - " + "OnAdMoreAppsClicked() Fired. Location: " + location);
         }
         // Presenting More Apps never pauses, yet a click here still sets 1. This also ends a pause
         // set anywhere else in the game.
@@ -150,7 +150,7 @@ public class ChartboostAdListener : MonoBehaviour
     void OnAdInterstitialClicked (string location)
     {
         if (debug) {
-            Debug.Log (base.GetType ().ToString () + " - " + "OnAdInterstitialClicked() Fired. Location: " + location);
+            Debug.Log (GetType ().ToString () + " - " + "OnAdInterstitialClicked() Fired. Location: " + location);
         }
         // Both the click and the dismiss resume time, so either one is enough to unpause. Setting
         // 1 twice has no further effect.
@@ -162,20 +162,20 @@ public class ChartboostAdListener : MonoBehaviour
     {
 
         if (debug)
-            Debug.Log (base.GetType ().ToString () + " - " + "OnReceiveAdRewardedVideo() Fired. Location: " + location);
+            Debug.Log (GetType ().ToString () + " - " + "OnReceiveAdRewardedVideo() Fired. Location: " + location);
     }
 
     void OnFailedToReceiveAdRewardedVideo (string location, string err)
     {
         if (debug) {
-            Debug.Log (base.GetType ().ToString () + " - " + "OnFailedToReceiveAdRewardedVideo() Fired. Location: " + location + ", Error: " + err);
+            Debug.Log (GetType ().ToString () + " - " + "OnFailedToReceiveAdRewardedVideo() Fired. Location: " + location + ", Error: " + err);
         }
     }
 
     void OnPresentScreenRewardedVideo (string location)
     {
         if (debug) {
-            Debug.Log (base.GetType ().ToString () + " - " + "OnPresentScreenRewardedVideo() Fired. Location: " + location);
+            Debug.Log (GetType ().ToString () + " - " + "OnPresentScreenRewardedVideo() Fired. Location: " + location);
         }
         // Pauses the same way as an interstitial. The dismiss or click handler sets the time scale
         // back to 1.
@@ -185,7 +185,7 @@ public class ChartboostAdListener : MonoBehaviour
     void OnDismissScreenRewardedVideo (string location)
     {
         if (debug) {
-            Debug.Log (base.GetType ().ToString () + " - " + "OnDismissScreenRewardedVideo() Fired. Location: " + location);
+            Debug.Log (GetType ().ToString () + " - " + "OnDismissScreenRewardedVideo() Fired. Location: " + location);
         }
         Time.timeScale = 1;
     }
@@ -196,14 +196,14 @@ public class ChartboostAdListener : MonoBehaviour
     void OnAdRewardedVideoCompleted (string location, int reward)
     {
         if (debug) {
-            Debug.Log (base.GetType ().ToString () + " - " + "OnAdRewardedVideoCompleted() Fired. Location: " + location + ", reward: " + reward);
+            Debug.Log (GetType ().ToString () + " - " + "OnAdRewardedVideoCompleted() Fired. Location: " + location + ", reward: " + reward);
         }
     }
 
     void OnAdRewardedVideoClicked (string location)
     {
         if (debug) {
-            Debug.Log (base.GetType ().ToString () + " - " + "OnAdRewardedVideoClicked() Fired. Location: " + location);
+            Debug.Log (GetType ().ToString () + " - " + "OnAdRewardedVideoClicked() Fired. Location: " + location);
         }
         Time.timeScale = 1;
     }
